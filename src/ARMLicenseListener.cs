@@ -111,6 +111,7 @@ public class ARMLicenseListener : MonoBehaviour {
 	}
 	
 	private void drawLoadingScreen() {
+		GUI.Label (new Rect(4, Screen.height - 22, Screen.width, 22), "Loading...", loadingTextStyle);
 	}
 	
 	/// <summary>

@@ -316,6 +316,7 @@ public class AvatarOptions : GUI3DOption
 			else
 			{
 				BuyButton.CheckEvents = true;
+				PlayButton.CheckEvents = false;
 				Play.Text = "Play";
 				
 			}	
