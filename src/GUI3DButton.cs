@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class GUI3DButton : GUI3DInteractiveObject
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GUI3DText : GUI3DObject
+{
+	public string Text = string.Empty;
+}
