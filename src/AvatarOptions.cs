@@ -177,7 +177,7 @@ public class AvatarOptions : GUI3DOption
 					}
 					
 					FredPose.StartEaseIn();
-					if ( lastPose != null )
+					if ( lastPose != null && lastPose != FredPose )
 					{
 						lastPose.StartEaseOut();
 					}
@@ -252,7 +252,7 @@ public class AvatarOptions : GUI3DOption
 						Name.Text = "Emotika Diva";
 					}	
 					LadyGagaPose.StartEaseIn();
-					if ( lastPose != null )
+					if ( lastPose != null && lastPose != LadyGagaPose )
 					{
 						lastPose.StartEaseOut();
 					}
@@ -266,7 +266,7 @@ public class AvatarOptions : GUI3DOption
 					}	
 					// Both versions share the LadyGagaPose panel.
 					LadyGagaPose.StartEaseIn();
-					if ( lastPose != null )
+					if ( lastPose != null && lastPose != LadyGagaPose )
 					{
 						lastPose.StartEaseOut();
 					}

@@ -52,21 +52,20 @@ public class GameCenterMenuSelection : MonoBehaviour
 			// texts must then be assigned.
 			if(EnabledScore != null && EnabledAchievements != null && DisabledScore != null && DisabledAchievements != null)
 			{
-				// Both directions of change set the same state: enabled is shown and disabled
-				// hidden, even when going offline.
-				EnabledScore.gameObject.renderer.enabled = true;
-				EnabledAchievements.gameObject.renderer.enabled = true;
+				// Online shows the enabled icons and hides the disabled ones; offline the reverse.
+				EnabledScore.gameObject.renderer.enabled = lastOnlineState;
+				EnabledAchievements.gameObject.renderer.enabled = lastOnlineState;
 	
-				DisabledScore.gameObject.renderer.enabled = false;
-				DisabledAchievements.gameObject.renderer.enabled = false;
+				DisabledScore.gameObject.renderer.enabled = !lastOnlineState;
+				DisabledAchievements.gameObject.renderer.enabled = !lastOnlineState;
 			}
 			else
 			{
-				EnabledScoreTxt.gameObject.renderer.enabled = true;
-				EnabledAchievementsTxt.gameObject.renderer.enabled = true;
+				EnabledScoreTxt.gameObject.renderer.enabled = lastOnlineState;
+				EnabledAchievementsTxt.gameObject.renderer.enabled = lastOnlineState;
 	
-				DisabledScoreTxt.gameObject.renderer.enabled = false;
-				DisabledAchievementsTxt.gameObject.renderer.enabled = false;
+				DisabledScoreTxt.gameObject.renderer.enabled = !lastOnlineState;
+				DisabledAchievementsTxt.gameObject.renderer.enabled = !lastOnlineState;
 				
 			}
 			

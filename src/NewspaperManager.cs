@@ -276,7 +276,9 @@ public class NewspaperManager : MonoBehaviour
 				}
 				
 				if(FredMeters != null && FredAmputations != null && FredFractures != null && FredLiters != null && FredDollars != null){
-					Picture.renderer.enabled = false;
+					if(CurrentAvatar == "Fred"){
+						Picture.renderer.enabled = false;
+					}
 					FredMeters.renderer.enabled = true;
 					FredAmputations.renderer.enabled = true;
 					FredFractures.renderer.enabled = true;

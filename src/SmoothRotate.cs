@@ -15,7 +15,7 @@ public class SmoothRotate : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		rotation = transform.rotation;
+		rotation = transform.localRotation;
 	}
 	
 	// Update is called once per frame

@@ -9,7 +9,8 @@ public enum SolnoLioBackend
 }
 
 /// <summary>
-/// The social service: available once enabled, offline until Login; opening a board only logs it.
+/// The social service: available once enabled, offline until Login and after Disconnect; opening a
+/// board only logs it.
 /// </summary>
 public class SolnoLio
 {
@@ -30,6 +31,14 @@ public class SolnoLio
 	{
 		Debug.Log( "SolnoLio: logged in to " + backend );
 		online = true;
+	}
+
+	/// <summary>
+	/// The connection drops; only a test's own call does this.
+	/// </summary>
+	public static void Disconnect()
+	{
+		online = false;
 	}
 
 	public static void OpenAchievements()

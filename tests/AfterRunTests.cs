@@ -43,11 +43,13 @@ public class AfterRunTests : MenuTest
 		Assert.True( newspaper.Picture.renderer.enabled );
 	}
 
-	[Fact]
-	public void WithoutParametersOrMainContentFredsOwnTextsShowTheDefaultRun()
+	[Theory]
+	[InlineData( "Fred", false )]
+	[InlineData( "ZombieFred", true )]
+	public void WithoutParametersOrMainContentFredsOwnTextsShowTheDefaultRun( string avatar, bool pictureShown )
 	{
 		NewspaperManager newspaper = Newspaper();
-		newspaper.CurrentAvatar = "Fred";
+		newspaper.CurrentAvatar = avatar;
 		GUI3DText[] stats = { Add<GUI3DText>(), Add<GUI3DText>(), Add<GUI3DText>(), Add<GUI3DText>(), Add<GUI3DText>() };
 		newspaper.FredMeters = stats[0];
 		newspaper.FredFractures = stats[1];
@@ -59,7 +61,7 @@ public class AfterRunTests : MenuTest
 		Assert.Equal( "Easy", newspaper.LastLevel );
 		Assert.Equal( new[] { "4321", "10", "10", "35", "277500" }, System.Array.ConvertAll( stats, stat => stat.Text ) );
 		Assert.Equal( "4321 m", newspaper.TotalMeters.Text );
-		Assert.False( newspaper.Picture.renderer.enabled );
+		Assert.Equal( pictureShown, newspaper.Picture.renderer.enabled );
 	}
 
 	[Fact]

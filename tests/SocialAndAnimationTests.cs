@@ -37,6 +37,11 @@ public class SocialAndAnimationTests : MenuTest
 		Assert.Same( openFeint.EnabledMaterial, openFeint.renderer.material );
 		Assert.True( selection.EnabledScore.renderer.enabled && selection.EnabledAchievements.renderer.enabled );
 		Assert.False( selection.DisabledScore.renderer.enabled || selection.DisabledAchievements.renderer.enabled );
+
+		SolnoLio.Disconnect();
+		Host.Step();
+		Assert.False( selection.EnabledScore.renderer.enabled || selection.EnabledAchievements.renderer.enabled );
+		Assert.True( selection.DisabledScore.renderer.enabled && selection.DisabledAchievements.renderer.enabled );
 	}
 
 	[Fact]
@@ -52,7 +57,9 @@ public class SocialAndAnimationTests : MenuTest
 		SmoothRandomMovement movement = Add<SmoothRandomMovement>();
 		movement.Speed = 90f;
 		movement.Distance = 2f;
-		SmoothRotate rotate = Add<SmoothRotate>();
+		GameObject turned = new GameObject( "Turned" );
+		turned.transform.rotation = Quaternion.AngleAxis( 90f, new Vector3( 0f, 1f, 0f ) );
+		SmoothRotate rotate = Add<SmoothRotate>( "Rotate", turned.transform );
 
 		Host.Step( 6 );
 		Assert.Same( falling.AnimTextures[0], falling.renderer.material.mainTexture );
@@ -65,5 +72,8 @@ public class SocialAndAnimationTests : MenuTest
 		Assert.Equal( 2f * Mathf.Sin( 90f * 0.18f * Mathf.Deg2Rad ), movement.transform.position.y, 3 );
 		Assert.NotEqual( Quaternion.identity, randomRotation.transform.rotation );
 		Assert.NotEqual( Quaternion.identity, rotate.transform.localRotation );
+		// Under a turned parent it only tilts by Ammount around the orientation it started with.
+		Quaternion start = turned.transform.rotation, now = rotate.transform.rotation;
+		Assert.True( start.x * now.x + start.y * now.y + start.z * now.z + start.w * now.w > 0.9999f );
 	}
 }
