@@ -235,7 +235,7 @@ public class NewspaperManager : MonoBehaviour
 	void LoadPicture(){
 		
 		if(CurrentAvatar != "Fred"){
-			Texture2D tex = (Texture2D) Resources.Load("Textures/Newspaper/News_" + CurrentAvatar, typeof(Texture2D)) as Texture2D;
+			Texture2D tex = Resources.Load("Textures/Newspaper/News_" + CurrentAvatar, typeof(Texture2D)) as Texture2D;
 			Picture.ImageMaterial.mainTexture = tex;
 			Picture.renderer.material.mainTexture = tex;
 			Picture.UpdateUV();

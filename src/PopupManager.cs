@@ -32,10 +32,9 @@ public class PopupManager : MonoBehaviour
 			string LAST_POPUP = "LastPopup";
 			DateTime old;
 			TimeSpan t;
-			DateTime now = DateTime.MinValue;
 			// With no saved time, the fallback is DateTime.MinValue, so the time span is huge and
 			// the popup shows on first run.
-			old = Convert.ToDateTime( PlayerPrefs.GetString( LAST_POPUP, now.ToString() ) );
+			old = Convert.ToDateTime( PlayerPrefs.GetString( LAST_POPUP, DateTime.MinValue.ToString() ) );
 			t = DateTime.Now - old;
 			
 			if ( t.Days >= 1 || IsDebugging )
