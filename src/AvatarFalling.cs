@@ -9,7 +9,7 @@ public class AvatarFalling : MonoBehaviour
 	private float angle;
 	private Vector3 position;
 	private float time;
-	private Vector3 speed = Vector3.zero;
+	private Vector3 offset = Vector3.zero;
 	
 	private Material material;
 	
@@ -55,9 +55,9 @@ public class AvatarFalling : MonoBehaviour
 			angle = 0;
 		}
 		
-		speed.x = Distance * Mathf.Cos(angle * Mathf.Deg2Rad);
-		speed.y = Distance * Mathf.Sin(angle * Mathf.Deg2Rad);
+		offset.x = Distance * Mathf.Cos(angle * Mathf.Deg2Rad);
+		offset.y = Distance * Mathf.Sin(angle * Mathf.Deg2Rad);
 		
-		transform.localPosition = position + speed;
+		transform.localPosition = position + offset;
 	}
 }

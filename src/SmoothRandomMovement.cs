@@ -9,7 +9,7 @@ public class SmoothRandomMovement : MonoBehaviour
 	public 	float Speed = 1f;
 	public	float Distance = 1f;
 
-	private Vector3 speed = Vector3.zero;
+	private Vector3 offset = Vector3.zero;
 	private float angle;
 	private Vector3 position;
 	
@@ -29,8 +29,8 @@ public class SmoothRandomMovement : MonoBehaviour
 		
 		// Offset is (cos, sin) times Distance. At 90 degrees with Distance 2, the offset is (0,
 		// 2).
-		speed.x = Distance * Mathf.Cos( angle * Mathf.Deg2Rad );
-		speed.y = Distance * Mathf.Sin( angle * Mathf.Deg2Rad );
-		transform.position = position + speed;
+		offset.x = Distance * Mathf.Cos( angle * Mathf.Deg2Rad );
+		offset.y = Distance * Mathf.Sin( angle * Mathf.Deg2Rad );
+		transform.position = position + offset;
 	}
 }

@@ -8,7 +8,7 @@ public class SmoothRotate : MonoBehaviour
 {
 	public float Speed = 1f;
 	public float Ammount = 1f;
-	private Vector3 speed = Vector3.zero;
+	private Vector3 axis = Vector3.zero;
 	private float angle;
 	private Quaternion rotation;
 	
@@ -27,10 +27,10 @@ public class SmoothRotate : MonoBehaviour
 			angle = 0f;
 		}
 		// The axis is a unit vector, so the tilt angle is always exactly Ammount.
-		speed.x = Mathf.Cos( angle * Mathf.Deg2Rad );
-		speed.y = Mathf.Sin( angle * Mathf.Deg2Rad );
+		axis.x = Mathf.Cos( angle * Mathf.Deg2Rad );
+		axis.y = Mathf.Sin( angle * Mathf.Deg2Rad );
 		// Composes the tilt with the rotation from Start, so the object wobbles around its
 		// original orientation.
-		transform.localRotation = rotation * Quaternion.AngleAxis( Ammount,speed );
+		transform.localRotation = rotation * Quaternion.AngleAxis( Ammount,axis );
 	}
 }

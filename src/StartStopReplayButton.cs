@@ -4,7 +4,7 @@ public class StartStopReplayButton : GUI3DButton
 {
 	public GUI3DText PlayPauseButtonText;
 	
-    ReplayManager replaySaver;
+    ReplayManager replayManager;
     /// <summary>
     /// Starts false, so the first click plays. The label text must start as "Start Replay" to
     /// match.
@@ -13,7 +13,7 @@ public class StartStopReplayButton : GUI3DButton
 
     void Start()
     {
-		replaySaver = FindObjectOfType(typeof(ReplayManager)) as ReplayManager;
+		replayManager = FindObjectOfType(typeof(ReplayManager)) as ReplayManager;
     }
          
     public override void OnClick(Vector3 position)
@@ -23,10 +23,10 @@ public class StartStopReplayButton : GUI3DButton
 
         if (play) {
 			PlayPauseButtonText.Text = "Stop Replay";
-            replaySaver.Play();
+            replayManager.Play();
         } else {
 			PlayPauseButtonText.Text = "Start Replay";
-            replaySaver.Stop();
+            replayManager.Stop();
         }
     }
 }
